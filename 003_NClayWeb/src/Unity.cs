@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Xml;
+using NClay.Web.Binders;
+
+namespace NClay.Web
+{
+    /// <summary>
+    /// Scans the assemblies named in the Web config section for converter and presenter types.
+    /// </summary>
+    internal class Unity
+    {
+        public static IList<Assembly> GetAssemblies()
+        {
+            var list = new List<Assembly>();
+            // With no Web section the list stays empty, so no converters or presenters are found.
+            if (FrameWorkConfigHandler.Config.Web != null)
+                foreach (XmlNode node in FrameWorkConfigHandler.Config.Web.ChildNodes)
+                {
+                    // Node names match case-insensitively, and each "assembly" node is loaded by
+                    // the name in its value attribute.
+                    if (node.Name.ToLower() == "assembly")
+                    {
+                        list.Add(Assembly.Load(node.Attributes["value"].Value));
+                    }
+                }
+            return list;
+        }
+
+        public static IList<IConverHandler> GetConverHandlers()
+        {
+            var handler = new List<IConverHandler>();
+
+            foreach (Assembly Assembly in GetAssemblies())
+            {
+                foreach (Type type in Assembly.GetTypes())
+                {
+                    // Types are matched by the interface's full name. Activator.CreateInstance
+                    // needs each matching type to have a public parameterless constructor.
+                    if (type.GetInterface("NClay.Web.Binders.IConverHandler") != null)
+                        handler.Add((IConverHandler)Activator.CreateInstance(type));
+
+                }
+            }
+            return handler;
+        }
+
+
+        public static IList<Type> GetPresenters()
+        {
+            var handler = new List<Type>();
+
+            foreach (Assembly Assembly in GetAssemblies())
+            {
+                foreach (Type type in Assembly.GetTypes())
+                {
+                    if (type.GetInterface("NClay.Web.IPresenter") != null)
+                        handler.Add(type);
+
+                }
+            }
+            return handler;
+        }
+    }
+}
