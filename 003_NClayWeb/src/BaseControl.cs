@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using NClay.Data;
 using NClay;
 
-using NClay.Service;
 
 namespace NClay.Web
 {

@@ -6,7 +6,6 @@ using System.ComponentModel.Design;
 
 
 using NClay;
-using NClay.Library;
 
 namespace NClay.Web {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI;
 
 using NClay;
-using NClay.Service;
 using NClay.Web.Helpers;
 
 namespace NClay.Web
@@ -266,9 +265,7 @@ namespace NClay.Web
         /// </summary>
         public bool PostError
         {
-            // True only for GET requests that carry an AppError, so a failed POST does not count
-            // here.
-            get { return Request.RequestType == "GET" && AppError != null; }
+            get { return Request.RequestType == "POST" && AppError != null; }
         }
 
         public T GetData<T>(string key)
@@ -327,7 +324,7 @@ namespace NClay.Web
 
         public T CreateInstance<T>()
         {
-            ViewBinders.ViewBind viewbind = ViewBinders.ViewBind.GetView(typeof(T));
+            ViewBind viewbind = ViewBind.GetView(typeof(T));
             object result = viewbind.CreateView(this);
             return (T)result;
         }

@@ -63,7 +63,7 @@ namespace NClay.Web
         {
             mBinders = new Dictionary<Type, PresenterBinder>();
             mNameMapBinders = new Dictionary<string, PresenterBinder>();
-            List<Type> kcts = Unity.GetPresenters();
+            IList<Type> kcts = Unity.GetPresenters();
             PresenterBinder binder;
             string actionname;
             Service.ActionMapperAttribute[] attrs;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System;
 using System.Web;
 using System.Web.Routing;
-using NClay.Utils;
 
 
 namespace NClay.Web.Binders

@@ -1,0 +1,12 @@
+namespace NClay.Web.Binders
+{
+    /// <summary>
+    /// 转换成double[]
+    /// </summary>
+    public class ToDoubleArray : ToArray<double>
+    {
+        public ToDoubleArray() : base(new ToDouble())
+        {
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Configuration;
+using System.Xml;
+
+namespace NClay
+{
+    /// <summary>
+    /// Handler of the framework's config section, declared as
+    /// &lt;section name="NClay" type="NClay.FrameWorkConfigHandler, NClay"/&gt;; its &lt;Web&gt; node
+    /// lists the assemblies that the web library scans.
+    /// </summary>
+    public class FrameWorkConfigHandler : IConfigurationSectionHandler
+    {
+        public const string SECTION_NAME = "NClay";
+
+        private static FrameWorkConfigHandler mConfig;
+
+        private XmlNode mWeb;
+
+        /// <summary>
+        /// 配置信息; never null, and Web is null when the application has no section.
+        /// </summary>
+        public static FrameWorkConfigHandler Config
+        {
+            get
+            {
+                if (mConfig == null)
+                    mConfig = ConfigurationManager.GetSection(SECTION_NAME) as FrameWorkConfigHandler ?? new FrameWorkConfigHandler();
+                return mConfig;
+            }
+        }
+
+        /// <summary>
+        /// Web配置节点
+        /// </summary>
+        public XmlNode Web
+        {
+            get { return mWeb; }
+        }
+
+        public object Create(object parent, object configContext, XmlNode section)
+        {
+            FrameWorkConfigHandler result = new FrameWorkConfigHandler();
+            result.mWeb = section.SelectSingleNode("Web");
+            return result;
+        }
+    }
+}
