@@ -1,22 +1,21 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Reflection;
+using System.Xml;
 using NClay.Data.Expressions;
 
 namespace NClay.Data
 {
     /// <summary>
-    /// 数据访问上下文. The ADO.NET provider is the DbProviderFactory type named by the appSettings
-    /// key "NClay.Data.Provider" of the application's config, OleDb when there is none.
+    /// 数据访问上下文. The ADO.NET provider is the DbProviderFactory type named by
+    /// &lt;Data provider="..."/&gt; in the NClay section of the application's config, OleDb when
+    /// there is none.
     /// </summary>
     public static class DaoContext
     {
-        public const string PROVIDER_KEY = "NClay.Data.Provider";
-
         private static string mConfigConnectionString;
 
         private static DbProviderFactory mFactory;
@@ -149,7 +148,8 @@ namespace NClay.Data
             {
                 if (mFactory == null)
                 {
-                    string name = ConfigurationManager.AppSettings[PROVIDER_KEY];
+                    XmlNode data = FrameWorkConfigHandler.Config.Data;
+                    string name = data == null ? null : data.Attributes["provider"].Value;
                     mFactory = CoreFun.IsEmpty(name)
                         ? System.Data.OleDb.OleDbFactory.Instance
                         : (DbProviderFactory)Activator.CreateInstance(Type.GetType(name, true), true);

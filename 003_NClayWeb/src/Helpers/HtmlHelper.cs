@@ -24,7 +24,7 @@ namespace NClay.Web.Helpers
         /// <param name="field">排序字段</param>
         public void WriteDataPage(string field)
         {
-            NameValueCollection query = HttpUtility.ParseQueryString(mContext.Request.Url.Query);
+            NameValueCollection query = HttpUtility.ParseQueryString(mContext.Request.QueryString.ToString());
             query[SORT_KEY] = field;
             mContext.Response.Write(HttpUtility.HtmlAttributeEncode(mContext.Request.Path + "?" + query.ToString()));
         }
