@@ -197,6 +197,25 @@ namespace NClay.Tests
             filters.Handlers.Enqueue(e => FilterLog.Items.Add("action"));
             filters.Execute();
             Assert.Equal(new[] { "high+5", "high", "low", "action" }, FilterLog.Items);
+            IDictionary<string, IList<FilterItem>> table = (IDictionary<string, IList<FilterItem>>)typeof(FilterFactory)
+                .GetField("mUrlFilerTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.Equal(3, FilterFactory.GetFilterContextByURL("/shop/list.aspx?page=2", null).Handlers.Count);
+            Assert.False(table.ContainsKey("/shop/list.aspx?page=2"));
+        }
+
+        [Fact]
+        public void GetDataOfAMissingValueReportsNull()
+        {
+            FormContext page = new FormContext();
+            BaseControl control = new BaseControl { Page = page };
+            bool isnull = false;
+            Assert.Equal(0, page.GetData<int>("count", ref isnull));
+            Assert.True(isnull);
+            page["Count"] = 3;
+            Assert.Equal(3, control.GetData<int>("count", ref isnull));
+            Assert.False(isnull);
+            Assert.Equal(0, control.GetData<int>("size", ref isnull));
+            Assert.True(isnull);
         }
 
         [Fact]
@@ -269,6 +288,13 @@ namespace NClay.Tests
             Assert.Matches("^[a-z]{5}$", code);
             byte[] gif = NumberImageFactory.Get(code).Data;
             Assert.Equal("GIF8", Encoding.ASCII.GetString(gif, 0, 4));
+            long before = System.Diagnostics.Process.GetCurrentProcess().WorkingSet64;
+            for (int i = 0; i < 3000; i++)
+                NumberImageFactory.Get(code);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            // Each image's HBITMAP is a 100x30 bitmap of its own: 3000 left undeleted add some 45 MB.
+            Assert.InRange(System.Diagnostics.Process.GetCurrentProcess().WorkingSet64 - before, long.MinValue, 32L << 20);
         }
     }
 }

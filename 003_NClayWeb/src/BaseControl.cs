@@ -31,13 +31,13 @@ namespace NClay.Web
         }
 
         /// <summary>
-        /// Same lookup as the page indexer; for value types isnull is never set to true.
+        /// Same lookup as the page indexer; a missing value sets isnull and gives default(T).
         /// </summary>
         public T GetData<T>(string key, ref bool isnull)
         {
-            T result = (T)this[key];
+            object result = this[key];
             isnull = (result == null);
-            return result;
+            return isnull ? default(T) : (T)result;
         }
 
         public Helpers.HtmlHelper HtmlHelper

@@ -12,10 +12,10 @@ namespace NClay.Web
         static List<FilterItem> mFilters;
 
         /// <summary>
-        /// Holds the sorted matching filters for each URL string. Keys compare ordinally, so URLs
-        /// that differ only in case get separate entries.
+        /// Holds the sorted matching filters for each URL string without a query string. Keys
+        /// compare ordinally, so URLs that differ only in case get separate entries.
         /// </summary>
-        static Dictionary<string, IList<FilterItem>> mUrlFilerTable = new Dictionary<string, IList<FilterItem>>();
+        static IDictionary<string, IList<FilterItem>> mUrlFilerTable = new System.Collections.Concurrent.ConcurrentDictionary<string, IList<FilterItem>>();
 
         static object mLoadFiltersLock = new object();
 
@@ -66,6 +66,9 @@ namespace NClay.Web
                         // The sort uses FilterItem.CompareTo, highest Sequence first. Items with
                         // equal Sequence have no guaranteed order.
                         items.Sort();
+                        // A URL with a query string is matched anew on each request, so distinct
+                        // query strings do not fill the table.
+                        if (uri.IndexOf('?') >= 0) return items;
                         mUrlFilerTable.Add(uri, items);
                     }
                 }

@@ -146,7 +146,7 @@ namespace NClay.Web
             return ((IBindObject)this).BindObject<T>("");
         }
 
-        static IDictionary<Type, NClay.Web.Binders.ObjectBuilder> mBindFactory = new Dictionary<Type, NClay.Web.Binders.ObjectBuilder>();
+        static IDictionary<Type, NClay.Web.Binders.ObjectBuilder> mBindFactory = new System.Collections.Concurrent.ConcurrentDictionary<Type, NClay.Web.Binders.ObjectBuilder>();
 
         public object BindObject(Type type)
         {
@@ -275,10 +275,9 @@ namespace NClay.Web
 
         public T GetData<T>(string key, ref bool isnull)
         {
-            T result = (T)this[key];
-            // For value types result is never null, so isnull stays false.
+            object result = this[key];
             isnull = (result == null);
-            return result;
+            return isnull ? default(T) : (T)result;
         }
 
         private LastItem mLastObject;

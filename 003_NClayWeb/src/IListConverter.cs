@@ -18,7 +18,7 @@ namespace NClay.Web
         /// This field is static in a generic class, so it is cached once per closed type T and
         /// shared by every derived converter using the same T.
         /// </summary>
-        private static PropertyHandler[] mPHandlers;
+        private static volatile PropertyHandler[] mPHandlers;
         private static object mLockObject = new object();
 
         /// <summary>
@@ -52,11 +52,13 @@ namespace NClay.Web
             {
                 // Only public instance properties of T are bound.
                 PropertyInfo[] props = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
-                mPHandlers = new PropertyHandler[props.Length]; 
+                // The array is filled before it is published, so no thread sees a null handler.
+                PropertyHandler[] handlers = new PropertyHandler[props.Length]; 
                 for (int i = 0; i < props.Length; i++) 
                 { 
-                    mPHandlers[i] = new PropertyHandler(props[i]); 
+                    handlers[i] = new PropertyHandler(props[i]); 
                 }
+                mPHandlers = handlers;
             }
         }
 

@@ -14,6 +14,11 @@ namespace NClay.Web
 
         static IDictionary<string, PresenterBinder> mNameMapBinders = null;
 
+        /// <summary>
+        /// Set once InitFactory has filled both tables, so no thread reads them while they are built.
+        /// </summary>
+        static volatile bool mInited;
+
         public static PresenterBinder GetBinder<T>()
             where T:IPresenter
         {
@@ -35,9 +40,9 @@ namespace NClay.Web
 
         private static void Init()
         {
-            // Double-checked lock so InitFactory runs once; mBinders is assigned before the loop
-            // fills it, so another thread can see it non-null while it is still being filled.
-            if (mBinders == null)
+            // Double-checked lock so InitFactory runs once; mInited is set only after the loop has
+            // filled the tables, so another thread waits at the lock until then.
+            if (!mInited)
             {
                 lock (typeof(PresenterBinderFactory))
                 {
@@ -82,6 +87,7 @@ namespace NClay.Web
                         mNameMapBinders.Add(actionname, binder);
                 }
             }
+            mInited = true;
         }
     }
 }

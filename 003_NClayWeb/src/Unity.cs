@@ -36,9 +36,10 @@ namespace NClay.Web
             {
                 foreach (Type type in Assembly.GetTypes())
                 {
-                    // Types are matched by the interface's full name. Activator.CreateInstance
-                    // needs each matching type to have a public parameterless constructor.
-                    if (type.GetInterface("NClay.Web.Binders.IConverHandler") != null)
+                    // Types are matched by the interface's full name; abstract types and interfaces
+                    // are skipped. Activator.CreateInstance needs each matching type to have a
+                    // public parameterless constructor.
+                    if (!type.IsAbstract && type.GetInterface("NClay.Web.Binders.IConverHandler") != null)
                         handler.Add((IConverHandler)Activator.CreateInstance(type));
 
                 }

@@ -95,7 +95,7 @@ namespace NClay.Web
             return mViewTable[type];
         }
 
-        private static Dictionary<Type, ViewBind> mViewTable = new Dictionary<Type, ViewBind>();
+        private static IDictionary<Type, ViewBind> mViewTable = new System.Collections.Concurrent.ConcurrentDictionary<Type, ViewBind>();
     }
 
     internal class ViewPropertyBind

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Web.UI;
 using System.Runtime.Remoting.Messaging;
+using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
 namespace NClay.Web.Actions
@@ -65,38 +66,54 @@ namespace NClay.Web.Actions
             // Worst case is 13, 32, 51, 70, 89, so a sixth could start at 108, past the 100 px
             // width.
             int X = 0;
-            SolidBrush sb = new SolidBrush(Color.White);
+            using (SolidBrush sb = new SolidBrush(Color.White))
             using (Bitmap img = new Bitmap(100, 30))
             {
-                using (Image image = Image.FromHbitmap(img.GetHbitmap(Color.White)))
+                IntPtr hbitmap = img.GetHbitmap(Color.White);
+                using (Image image = Image.FromHbitmap(hbitmap))
+                using (Graphics graphs = Graphics.FromImage(image))
                 {
-                    Graphics graphs = Graphics.FromImage(image);
+                    // FromHbitmap keeps its own copy, so the HBITMAP is freed at once.
+                    DeleteObject(hbitmap);
                     // White fill gives the alpha-200 glyphs a known background to blend over.
                     graphs.FillRectangle(sb, 0, 0, 100, 30);
 
-                    for (int i = 1; i <= numbers.Length; i++)
+                    // The styles and mRandom are shared by every request, so one image is drawn
+                    // at a time.
+                    lock (mDrawList)
                     {
-                        if (i == 1)
-                            X = mRandom.Next(0, 14);
-                        else
-                            X = mRandom.Next(X + 14, X + 20);
-                        // Next(10000) % Count gives an index from 0 to Count-1.
-                        DrawCharBase drawChar = mDrawList[mRandom.Next(10000) % mDrawList.Count];
-                        // Styles are shared instances, so Number and Point are overwritten for
-                        // each glyph just before Draw.
-                        drawChar.Number = numbers.Substring(i - 1, 1);
-                        drawChar.Point = new Point(X, 1);
-                        drawChar.Draw(graphs);
+                        for (int i = 1; i <= numbers.Length; i++)
+                        {
+                            if (i == 1)
+                                X = mRandom.Next(0, 14);
+                            else
+                                X = mRandom.Next(X + 14, X + 20);
+                            // Next(10000) % Count gives an index from 0 to Count-1.
+                            DrawCharBase drawChar = mDrawList[mRandom.Next(10000) % mDrawList.Count];
+                            // Styles are shared instances, so Number and Point are overwritten for
+                            // each glyph just before Draw.
+                            drawChar.Number = numbers.Substring(i - 1, 1);
+                            drawChar.Point = new Point(X, 1);
+                            drawChar.Draw(graphs);
 
+                        }
+                        // The hatch is drawn last, over the digits, so its lines cross them. Its
+                        // transparent background leaves the other pixels unchanged.
+                        using (HatchBrush hb = GetHB())
+                            graphs.FillRectangle(hb, 0, 0, 100, 30);
                     }
-                    // The hatch is drawn last, over the digits, so its lines cross them. Its
-                    // transparent background leaves the other pixels unchanged.
-                    graphs.FillRectangle(GetHB(), 0, 0, 100, 30);
                     graphs.Flush();
                     return new NumberItem(image) { Value = numbers };
                 }
             }
         }
+
+        /// <summary>
+        /// Frees a GDI object. Under Mono, NClay.Web.dll.config maps it to libgdiplus, whose
+        /// HBITMAP is a bitmap that GdipDisposeImage frees.
+        /// </summary>
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private static HatchBrush GetHB()
         {
@@ -202,7 +219,9 @@ namespace NClay.Web.Actions
 
         public virtual void Draw(Graphics graphics)
         {
-            graphics.DrawString(Number, Font, Brush, Point);
+            using (Font font = Font)
+            using (Brush brush = Brush)
+                graphics.DrawString(Number, font, brush, Point);
         }
 
 

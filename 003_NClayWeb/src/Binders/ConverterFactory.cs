@@ -18,6 +18,11 @@ namespace NClay.Web.Binders
         static IDictionary<Type, IStringConverter> mConverters;   
 
         /// <summary>
+        /// Set once OnInit has filled mConverters, so no thread reads the table while it is built.
+        /// </summary>
+        static volatile bool mLoaded;
+
+        /// <summary>
         /// Converer 字典集合
         /// </summary>
         public static IDictionary<Type, IStringConverter> Converters 
@@ -25,8 +30,8 @@ namespace NClay.Web.Binders
             get
             {
                 // OnInit checks for null again under the lock, so when several threads arrive
-                // together only the first one builds the table.
-                if (mConverters == null)
+                // together only the first one builds the table, and the others wait for it.
+                if (!mLoaded)
                 {
                     lock (typeof(ConverterFactory))
                     {
@@ -82,6 +87,7 @@ namespace NClay.Web.Binders
             // or replace them. A handler that calls Add for a type already present makes
             // Dictionary throw ArgumentException, so replacing needs the indexer.
             LoadConfig();
+            mLoaded = true;
         }
 
         private static void LoadConfig()
@@ -108,7 +114,7 @@ namespace NClay.Web.Binders
         /// This cache is shared by all ConverterAttribute instances. It holds one converter object
         /// per converter type, reused for every property, parameter and request.
         /// </summary>
-        static IDictionary<Type, IStringConverter> mConverters = new Dictionary<Type, IStringConverter>();
+        static IDictionary<Type, IStringConverter> mConverters = new System.Collections.Concurrent.ConcurrentDictionary<Type, IStringConverter>();
 
 
         /// <summary>

@@ -20,12 +20,14 @@ namespace NClay.Web.Helpers
             jwriter.WriteAttribute("cellpadding", "0");
             jwriter.WriteAttribute("cellspacing", "0");
             jwriter.Write(">");
-            jwriter.WriteBeginTag("tr");
-            jwriter.Write(">");
+            // An empty DataSource writes no row; Columns of 0 throws DivideByZeroException.
+            if (DataSource.Count > 0)
+            {
+                jwriter.WriteBeginTag("tr");
+                jwriter.Write(">");
+            }
             DataListItemArgs<T> args;
             int row = 0;
-            // An empty DataSource still writes an opening tr and never closes it; Columns of 0
-            // throws DivideByZeroException.
             for (int i = 0; i < DataSource.Count; i++)
             {
                 jwriter.WriteBeginTag("td");

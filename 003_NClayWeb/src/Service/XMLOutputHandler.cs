@@ -22,12 +22,17 @@ namespace NClay.Web.Service
                 try
                 {
                     PresenterXMLBuilder builder = PresenterXMLBuilderFactory.GetBuilder(presenter.GetType());
-                    builder.Builder(writer, presenter);
+                    // The presenter's XML is made apart and copied whole, so a failure leaves no
+                    // element open inside Result.
+                    StringBuilder xml = new StringBuilder();
+                    using (XmlWriter part = new XmlTextWriter(new System.IO.StringWriter(xml)))
+                        builder.Builder(part, presenter);
+                    writer.WriteRaw(xml.ToString());
                 }
                 catch (System.Exception err)
                 {
-                    // A builder failure replaces any AppError message. Presenter XML already
-                    // written stays in the output.
+                    // A builder failure replaces any AppError message, and none of the presenter's
+                    // XML is written.
                     Message = err.Message;
                 }
             }
