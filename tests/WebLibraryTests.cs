@@ -198,7 +198,7 @@ namespace NClay.Tests
             filters.Execute();
             Assert.Equal(new[] { "high+5", "high", "low", "action" }, FilterLog.Items);
             IDictionary<string, IList<FilterItem>> table = (IDictionary<string, IList<FilterItem>>)typeof(FilterFactory)
-                .GetField("mUrlFilerTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                .GetField("mUrlFilterTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             Assert.Equal(3, FilterFactory.GetFilterContextByURL("/shop/list.aspx?page=2", null).Handlers.Count);
             Assert.False(table.ContainsKey("/shop/list.aspx?page=2"));
         }

@@ -15,7 +15,7 @@ namespace NClay.Web
         /// Holds the sorted matching filters for each URL string without a query string. Keys
         /// compare ordinally, so URLs that differ only in case get separate entries.
         /// </summary>
-        static IDictionary<string, IList<FilterItem>> mUrlFilerTable = new System.Collections.Concurrent.ConcurrentDictionary<string, IList<FilterItem>>();
+        static IDictionary<string, IList<FilterItem>> mUrlFilterTable = new System.Collections.Concurrent.ConcurrentDictionary<string, IList<FilterItem>>();
 
         static object mLoadFiltersLock = new object();
 
@@ -51,11 +51,11 @@ namespace NClay.Web
                 }
             }
             
-            if (!mUrlFilerTable.ContainsKey(uri))
+            if (!mUrlFilterTable.ContainsKey(uri))
             {
                 lock (mUrlFiltersLock)
                 {
-                    if (!mUrlFilerTable.ContainsKey(uri))
+                    if (!mUrlFilterTable.ContainsKey(uri))
                     {
                         items = new List<FilterItem>();
                         foreach (var item in mFilters)
@@ -69,11 +69,11 @@ namespace NClay.Web
                         // A URL with a query string is matched anew on each request, so distinct
                         // query strings do not fill the table.
                         if (uri.IndexOf('?') >= 0) return items;
-                        mUrlFilerTable.Add(uri, items);
+                        mUrlFilterTable.Add(uri, items);
                     }
                 }
             }
-            return mUrlFilerTable[uri];
+            return mUrlFilterTable[uri];
         }
 
         private static List<FilterItem> LoadFilters()

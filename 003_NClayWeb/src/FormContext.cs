@@ -39,15 +39,15 @@ namespace NClay.Web
                 }
                 //装配过滤器
                 //处理最后执行的Action
-                FilterContext finterContext = FilterFactory.GetFilterContextByURL(Request.RawUrl, this);
+                FilterContext filterContext = FilterFactory.GetFilterContextByURL(Request.RawUrl, this);
                 // The action is queued as the last handler, so it runs only after every filter
                 // matched by the URL has run.
-                finterContext.Handlers.Enqueue(
+                filterContext.Handlers.Enqueue(
                     delegate(FilterContext e_)
                     {
                         this.OnExecuteAction();
                     });
-                finterContext.Execute();
+                filterContext.Execute();
             }
             catch (Exception perr)
             {

@@ -68,11 +68,11 @@ namespace NClay.Web
         {
             mBinders = new Dictionary<Type, PresenterBinder>();
             mNameMapBinders = new Dictionary<string, PresenterBinder>();
-            IList<Type> kcts = Unity.GetPresenters();
+            IList<Type> presenters = Unity.GetPresenters();
             PresenterBinder binder;
             string actionname;
             Service.ActionMapperAttribute[] attrs;
-            foreach (var type in kcts)
+            foreach (var type in presenters)
             {
                 binder = new PresenterBinder(type);
                 mBinders.Add(type, binder);

@@ -30,38 +30,38 @@ namespace NClay.Web
 
         public static IList<IConverHandler> GetConverHandlers()
         {
-            var handler = new List<IConverHandler>();
+            var handlers = new List<IConverHandler>();
 
-            foreach (Assembly Assembly in GetAssemblies())
+            foreach (Assembly assembly in GetAssemblies())
             {
-                foreach (Type type in Assembly.GetTypes())
+                foreach (Type type in assembly.GetTypes())
                 {
                     // Types are matched by the interface's full name; abstract types and interfaces
                     // are skipped. Activator.CreateInstance needs each matching type to have a
                     // public parameterless constructor.
                     if (!type.IsAbstract && type.GetInterface("NClay.Web.Binders.IConverHandler") != null)
-                        handler.Add((IConverHandler)Activator.CreateInstance(type));
+                        handlers.Add((IConverHandler)Activator.CreateInstance(type));
 
                 }
             }
-            return handler;
+            return handlers;
         }
 
 
         public static IList<Type> GetPresenters()
         {
-            var handler = new List<Type>();
+            var presenters = new List<Type>();
 
-            foreach (Assembly Assembly in GetAssemblies())
+            foreach (Assembly assembly in GetAssemblies())
             {
-                foreach (Type type in Assembly.GetTypes())
+                foreach (Type type in assembly.GetTypes())
                 {
                     if (type.GetInterface("NClay.Web.IPresenter") != null)
-                        handler.Add(type);
+                        presenters.Add(type);
 
                 }
             }
-            return handler;
+            return presenters;
         }
     }
 }

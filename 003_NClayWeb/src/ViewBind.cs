@@ -24,16 +24,16 @@ namespace NClay.Web
             mViewType = view;
             object[] arr;
             ViewPropertyBind attr;
-            var CNs = ViewType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            for (int i = 0; i < CNs.Length; i++)
+            var properties = ViewType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            for (int i = 0; i < properties.Length; i++)
             {
-                PropertyInfo CN = CNs[i];
+                PropertyInfo property = properties[i];
                 // Inherited attributes count, and only the first BindAttribute is used.
-                arr = CN.GetCustomAttributes(typeof(BindAttribute), true);
+                arr = property.GetCustomAttributes(typeof(BindAttribute), true);
                 if (arr.Length > 0)
                 {
                     attr = new ViewPropertyBind();
-                    attr.Property = CN;
+                    attr.Property = property;
                     attr.Prefix = ((BindAttribute)arr[0]).Prefix;
                     attr.Service = ((BindAttribute)arr[0]).Service;
                     mBindProperties.Add(attr);
@@ -73,9 +73,9 @@ namespace NClay.Web
             // The context creates and binds the view first. Marked properties are then overwritten
             // with separately bound objects.
             var view = context.BindObject(ViewType);
-            foreach (var CN in mBindProperties)
+            foreach (var bind in mBindProperties)
             {
-                CN.OnBind(view, context);
+                bind.OnBind(view, context);
             }
             return view;
         }
@@ -127,15 +127,15 @@ namespace NClay.Web
         /// <summary>
         /// 绑定属性
         /// </summary>
-        /// <param name="paran">绑定的对象</param>
+        /// <param name="view">绑定的对象</param>
         /// <param name="context">绑定上下文</param>
-        public void Bind(object paran, IBindObject context)
+        public void Bind(object view, IBindObject context)
         {
-            OnBind(paran, context);
+            OnBind(view, context);
         }
 
 
-        internal void OnBind(object paran, IBindObject context)
+        internal void OnBind(object view, IBindObject context)
         {
             object obj = null;
             // With Service set, that type is bound instead of the property's type. It must be
@@ -146,7 +146,7 @@ namespace NClay.Web
                 obj = context.BindObject(Property.PropertyType, this.Prefix);
             // Whatever BindObject returns is assigned, replacing the value set when the view was
             // bound.
-            Property.SetValue(paran, obj, null);
+            Property.SetValue(view, obj, null);
         }
     }
 }

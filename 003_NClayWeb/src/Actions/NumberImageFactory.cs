@@ -16,11 +16,11 @@ namespace NClay.Web.Actions
     internal class NumberImageFactory
     {
         /// <summary>
-        /// ALPHA makes the hatch lines opaque. B_APLPHA makes the gaps between them fully
+        /// ALPHA makes the hatch lines opaque. B_ALPHA makes the gaps between them fully
         /// transparent.
         /// </summary>
         private const int ALPHA = 255;
-        private const int B_APLPHA = 0;
+        private const int B_ALPHA = 0;
 
         private static Random mRandom = new Random();
         private static List<DrawCharBase> mDrawList = new List<DrawCharBase>();
@@ -53,14 +53,14 @@ namespace NClay.Web.Actions
 
         public static NumberItem Get(string numbers)
         {
-            return OnCreatItem(numbers);
+            return OnCreateItem(numbers);
         }
 
         /// <summary>
         /// Each character of numbers becomes one glyph. An empty string gives a white image with
         /// only the hatch, and null throws at numbers.Length.
         /// </summary>
-        private static NumberItem OnCreatItem(string numbers)
+        private static NumberItem OnCreateItem(string numbers)
         {
             // The first glyph starts at 0–13 px, and each next one 14–19 px right of the previous.
             // Worst case is 13, 32, 51, 70, 89, so a sixth could start at 108, past the 100 px
@@ -122,25 +122,25 @@ namespace NClay.Web.Actions
             switch (value)
             {
                 case 0:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Red), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Red), Color.FromArgb(B_ALPHA, Color.White));
                 case 1:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Blue), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Blue), Color.FromArgb(B_ALPHA, Color.White));
                 case 2:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Green), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Green), Color.FromArgb(B_ALPHA, Color.White));
                 case 3:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_ALPHA, Color.White));
                 case 4:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Black), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.Black), Color.FromArgb(B_ALPHA, Color.White));
                 case 5:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.BurlyWood), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.BurlyWood), Color.FromArgb(B_ALPHA, Color.White));
                 case 6:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.CornflowerBlue), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.CornflowerBlue), Color.FromArgb(B_ALPHA, Color.White));
                 case 7:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_APLPHA, Color.Violet));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_ALPHA, Color.Violet));
                 case 8:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_APLPHA, Color.Violet));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.White), Color.FromArgb(B_ALPHA, Color.Violet));
                 default:
-                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.DarkOrange), Color.FromArgb(B_APLPHA, Color.White));
+                    return new HatchBrush(GetStyle(value), Color.FromArgb(ALPHA, Color.DarkOrange), Color.FromArgb(B_ALPHA, Color.White));
             }
         }
 

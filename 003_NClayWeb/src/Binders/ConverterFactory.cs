@@ -58,7 +58,7 @@ namespace NClay.Web.Binders
             mConverters.Add(typeof(ushort[]), new NClay.Web.Binders.ToUInt16Array());
             mConverters.Add(typeof(int), new NClay.Web.Binders.ToInt32());
             mConverters.Add(typeof(int[]), new NClay.Web.Binders.ToInt32Array());
-            mConverters.Add(typeof(uint), new NClay.Web.Binders.ToUInt23());
+            mConverters.Add(typeof(uint), new NClay.Web.Binders.ToUInt32());
             mConverters.Add(typeof(uint[]), new NClay.Web.Binders.ToUInt32Array());
             mConverters.Add(typeof(long), new NClay.Web.Binders.ToLong());
             mConverters.Add(typeof(long[]), new NClay.Web.Binders.ToLongArray());

@@ -42,13 +42,13 @@ namespace NClay.Web.Binders
         protected void OnInit()
         {
             var properties = ObjectType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            foreach (var CN in properties)
+            foreach (var property in properties)
             {
                 // Skips indexers, whose getters take parameters and so cannot be bound from one
                 // request value.
-                if (CN.Name == "Item" && CN.GetGetMethod().GetParameters().Length > 0)
+                if (property.Name == "Item" && property.GetGetMethod().GetParameters().Length > 0)
                     continue;
-                this.Properties.Add(new PropertyHandler(CN));
+                this.Properties.Add(new PropertyHandler(property));
             }
         }
         /// <summary>
@@ -81,17 +81,17 @@ namespace NClay.Web.Binders
             if (prefix == null)
                 prefix = "";
             string value;
-            foreach (var CN in this.Properties)
+            foreach (var property in this.Properties)
             {
-                if (CN.Property.CanWrite)
+                if (property.Property.CanWrite)
                 {
-                    value = values[prefix + "." + CN.Property.Name];
+                    value = values[prefix + "." + property.Property.Name];
                     if (value == null)
-                        value = values[prefix + "_" + CN.Property.Name];
+                        value = values[prefix + "_" + property.Property.Name];
                     if (value == null)
-                        value = values[prefix + CN.Property.Name];
+                        value = values[prefix + property.Property.Name];
                     // Called even when no key matched, so the converter can receive null.
-                    BindProperty(ref result, CN, value);
+                    BindProperty(ref result, property, value);
                 }
             }
             return result;

@@ -5,7 +5,7 @@ namespace NClay.Web.Binders
     /// </summary>
     public class ToUInt32Array : ToArray<uint>
     {
-        public ToUInt32Array() : base(new ToUInt23())
+        public ToUInt32Array() : base(new ToUInt32())
         {
         }
     }

@@ -89,15 +89,15 @@ namespace NClay.Web.Helpers
         {
             Index = index;
             Row = row;
-            mSorce = source;
+            mSource = source;
         }
 
         public int Index { get; set; }
         public int Row { get; set; }
-        T mSorce;
+        T mSource;
         public T Source
         {
-            get { return mSorce; }
+            get { return mSource; }
         }
     }
 }

@@ -21,9 +21,9 @@ namespace NClay.Web.Helpers
 
         #region IHtmlHelper
 
-        public void Render(System.IO.TextWriter testwriter)
+        public void Render(System.IO.TextWriter textwriter)
         {
-            Html32TextWriter writer = new Html32TextWriter(testwriter);
+            Html32TextWriter writer = new Html32TextWriter(textwriter);
             writer.WriteBeginTag("Table");
             if (!CoreFun.IsEmpty(ControlID))
                 writer.WriteAttribute("id", ControlID);

@@ -3,7 +3,7 @@ using System;
 namespace NClay.Web.Service
 {
     /// <summary>
-    /// The page of service.aspx. ?do=api lists the actions (AplList; &amp;detial=NAME shows one);
+    /// The page of service.aspx. ?do=api lists the actions (ApiList; &amp;detial=NAME shows one);
     /// ?do=NAME binds the presenter mapped to NAME from the request, runs it and writes its XML,
     /// an error into the Exception element. A presenter that ends the response itself (the
     /// captcha image) keeps what it wrote.
@@ -15,7 +15,7 @@ namespace NClay.Web.Service
             string action = Request.QueryString["do"];
             if (string.Equals(action, "api", StringComparison.OrdinalIgnoreCase))
             {
-                new AplList().Render(Response.OutputStream, Context);
+                new ApiList().Render(Response.OutputStream, Context);
                 return;
             }
             object presenter = null;

@@ -3,9 +3,9 @@ namespace NClay.Web.Binders
     /// <summary>
     /// 转换成uint
     /// </summary>
-    public class ToUInt23 : ToValue<uint>
+    public class ToUInt32 : ToValue<uint>
     {
-        public ToUInt23() : base(uint.TryParse)
+        public ToUInt32() : base(uint.TryParse)
         {
         }
     }

@@ -10,7 +10,7 @@ namespace NClay.Web.Service
     /// <summary>
     /// Writes an HTML page that lists service actions, or the inputs and outputs of one action.
     /// </summary>
-    internal class AplList : IApiList
+    internal class ApiList : IApiList
     {
         public void Render(System.IO.Stream stream, System.Web.HttpContext context)
         {
@@ -52,14 +52,14 @@ namespace NClay.Web.Service
             foreach (ActionParameter item in binder.Properties)
             {
                 var resultType = item.PropertyHandler.Property.PropertyType;
-                var CN = item.PropertyHandler.Property;
-                var OutputXmls = CoreFun.GetPropertyAttributes<OutputXmlAttribute>(CN, false);
+                var property = item.PropertyHandler.Property;
+                var OutputXmls = CoreFun.GetPropertyAttributes<OutputXmlAttribute>(property, false);
                 // A property is listed only if it is writable (an input) or carries
                 // OutputXmlAttribute (an output). It can be both.
-                if (CN.CanWrite || OutputXmls.Length > 0)
+                if (property.CanWrite || OutputXmls.Length > 0)
                 {
                     writer.Write("<li>");
-                    if (CN.CanWrite)
+                    if (property.CanWrite)
                         writer.Write("[Input]");
                     if (OutputXmls.Length > 0)
                         writer.Write("[Output]");
@@ -67,7 +67,7 @@ namespace NClay.Web.Service
                     // Writable class-typed inputs, other than string and interfaces, are expanded
                     // one level into their public instance properties. Deeper types are not
                     // expanded.
-                    if (resultType.IsClass && CN.CanWrite && !resultType.IsInterface && resultType != typeof(string))
+                    if (resultType.IsClass && property.CanWrite && !resultType.IsInterface && resultType != typeof(string))
                     {
                         writer.WriteLine("<ul>");
                         foreach (PropertyInfo pi in resultType.GetProperties(BindingFlags.Instance | BindingFlags.Public))
