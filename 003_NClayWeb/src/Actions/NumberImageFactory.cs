@@ -297,8 +297,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
             }
         }
     }
@@ -309,8 +308,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Underline);
             }
         }
 
@@ -322,8 +320,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Italic);
             }
         }
 
@@ -335,8 +332,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
             }
         }
 
@@ -349,8 +345,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
             }
         }
     }
@@ -361,8 +356,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Underline);
             }
         }
 
@@ -374,8 +368,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Italic);
             }
         }
 
@@ -387,8 +380,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
             }
         }
 
@@ -402,8 +394,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic);
             }
         }
     }
@@ -414,8 +405,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Underline);
             }
         }
 
@@ -427,8 +417,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Italic);
-                return f;
+                return new Font(base.Font, FontStyle.Italic);
             }
         }
 
@@ -440,8 +429,7 @@ namespace NClay.Web.Actions
         {
             get
             {
-                var f = new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
-                return f;
+                return new Font(base.Font, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
             }
         }
 

@@ -34,10 +34,8 @@ namespace NClay.Web.Helpers
             //Header Begin
             writer.WriteBeginTag("Tr");
             writer.Write(">");
-            Column<T> col;
-            foreach (var v in Columns)
+            foreach (var col in Columns)
             {
-                col = v;
                 writer.WriteBeginTag("Td");
                 writer.WriteAttribute("Class", col.HeadCss );
                 if (col.Width > 0)
@@ -88,9 +86,8 @@ namespace NClay.Web.Helpers
             {
                 writer.WriteBeginTag("Tr");
                 writer.Write(">");
-                foreach (var c in Columns)
+                foreach (var col in Columns)
                 {
-                    col = c;
                     writer.WriteBeginTag("Td");
                     writer.WriteAttribute("Class", col.ItemCss);
                     writer.Write(">");
@@ -113,9 +110,8 @@ namespace NClay.Web.Helpers
             }
             writer.WriteBeginTag("Tr");
             writer.Write(">");
-            foreach (var c in Columns)
+            foreach (var col in Columns)
             {
-                col = c;
                 writer.WriteBeginTag("Td");
                 writer.WriteAttribute("Class", col.FooterCss);
                 writer.Write(">");
